@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class cameraMode
+{
+    public float camYOffsetAngel;
+    public float minDistance = 7f;
+    public float maxDistance = 15f;
+    public float targetHeight = 1.5f;
+    public float camXAngel = 50f;
+    public float startingDistance = 7f;
+    /// <summary>
+    /// The base does nothing; subclasses copy their values onto the controller.
+    /// </summary>
+    public virtual void SetValue(ARPGFollowCameraController cameraConfig)
+    {
+
+    }
+}
+[System.Serializable]
+public class currentCameraMode : cameraMode
+{
+    /// <summary>
+    /// Copies every field except startingDistance onto the given controller.
+    /// </summary>
+    public override void SetValue(ARPGFollowCameraController cameraConfig)
+    {
+        cameraConfig.minDistance = this.minDistance;
+        cameraConfig.maxDistance = this.maxDistance;
+        cameraConfig.targetHeight = this.targetHeight;
+        cameraConfig.camXAngle = this.camXAngel;
+        cameraConfig.camYOffsetAngel = this.camYOffsetAngel;
+    }
+}

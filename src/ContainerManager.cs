@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ContainerManager : MonoBehaviour
+{
+    public List<Component> components;
+
+    public void DoSomthing()
+    {
+        foreach(Pendulam component in components)
+        {
+            component.enabled = true;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class TestClas : MonoBehaviour {
+
+    public vehicleSelection _vehicleSelection;
+    public levelSelection _levelSelection;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
