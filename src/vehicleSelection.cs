@@ -160,7 +160,7 @@ public class vehicleSelection
     /// <param name="state">show the vehicle or not</param>
     public void SetPlayer(bool state = true)
     {
-        for (int i = 0; i <= TotalPlayer; i++)
+        for (int i = 0; i < TotalPlayer; i++)
         {
             if (currentPlayer == i && state)
             {
