@@ -81,7 +81,7 @@ public static class Host
             object[] args = method.GetParameters().Select(p =>
                 p.ParameterType == typeof(BaseEventData) ? LevelButton(number.Value)
                 : number.HasValue ? Convert.ChangeType(number.Value, p.ParameterType) : p.DefaultValue).ToArray();
-            if (args.Contains(null) && method.GetParameters().Length > 0) return;
+            if (args.Contains(null)) return;
             object result = PlayerLoop.Call(script, method.Name, args);
             if (method.ReturnType != typeof(void)) Console.WriteLine(words[0] + " returned " + result);
             return;
