@@ -19,10 +19,16 @@ public class LevelUI : MonoBehaviour {
     public Transform checkPointPostion;
     public Quaternion checkPointPlayerRotation;
     public bool checkPointClear;
+    private bl_SceneLoader loader;
 
     void Awake()
     {
         manager = this;
+    }
+
+    void Start()
+    {
+        loader = (bl_SceneLoader)FindObjectOfType(typeof(bl_SceneLoader));
     }
 
     public void updateHealth()
@@ -52,11 +58,11 @@ public class LevelUI : MonoBehaviour {
 
     public void restartLevel()
     {
-        ((bl_SceneLoader)FindObjectOfType(typeof(bl_SceneLoader))).LoadLevel(SceneManager.GetActiveScene().name);
+        loader.LoadLevel(SceneManager.GetActiveScene().name);
     }
 
     public void home()
     {
-        ((bl_SceneLoader)FindObjectOfType(typeof(bl_SceneLoader))).LoadLevel("MainMenu");
+        loader.LoadLevel("MainMenu");
     }
 }
