@@ -46,7 +46,7 @@ public class ParkingTrigger : MonoBehaviour
     }
     public void OnTriggerEnter(Collider ParkingArea)
     {
-        if(ParkingArea.gameObject.tag == "Player"){
+        if(ParkingArea.transform.root.gameObject.tag == "Player"){
             PlayerCar = ParkingArea.transform.root.gameObject;
             Vector3 offset = PlayerCar.transform.position - transform.position;
             float distance = offset.magnitude;
@@ -97,7 +97,7 @@ public class ParkingTrigger : MonoBehaviour
     }
     public void OnTriggerExit(Collider ParkingArea)
     {
-        if(ParkingArea.gameObject.tag == "Player")
+        if(ParkingArea.transform.root.gameObject.tag == "Player")
         {
             IsinnerCollider = false;
             ParkingAcurate.manager.toggleVisible(false);

@@ -98,10 +98,11 @@ public class PlayerFlow : MonoBehaviour {
             if (colliderName == "Collision" || colliderName == "Stopper" || gameObj.name == "Box003") {
 
                 if (colliderName == "Stopper") {
-                    gameObj.GetComponent<Animator>().speed = 0;
+                    if (gameObj != null)
+                        gameObj.GetComponent<Animator>().speed = 0;
                     // Zero here plus the decrement below leaves -1, which fails the level at once.
                     TotalLife = 0;
-                } else if (gameObj.name == "Box003") {
+                } else if (gameObj != null && gameObj.name == "Box003") {
                     gameObj.transform.parent.GetComponent<Animator>().speed = 0;
                     TotalLife = 0;
                     }

@@ -90,6 +90,10 @@ public class LevelTests
         Do("hit Collision");
         Assert.True(Shown("FailedPanel"));
         Assert.False(Find<GamePlay>().GameStart);
+        // The Collision tag needs no object.
+        Level();
+        Find<PlayerFlow>().PlayerCollision("Collision");
+        Assert.Equal("LIFE : 2", Text("Health"));
     }
 
     [Fact]
@@ -98,6 +102,9 @@ public class LevelTests
         Level();
         Do("hit Stopper");
         Assert.Equal(0f, Obj("Stopper").GetComponent<Animator>().speed);
+        Assert.True(Shown("FailedPanel"));
+        Level();
+        Find<PlayerFlow>().PlayerCollision("Stopper");
         Assert.True(Shown("FailedPanel"));
         Level();
         Do("hit Box003");
@@ -158,6 +165,18 @@ public class LevelTests
         Host.Wait(0.2f);
         Assert.True(Shown("CompletePanel"));
         Assert.False(Shown("AccuracyPanel"));
+        // A car whose collider is on an untagged part of it.
+        Level();
+        GameObject body = new GameObject("Body");
+        body.transform.parent = Obj("Car0").transform;
+        Collider collider = body.AddComponent<Collider>();
+        ParkingTrigger parking = Find<ParkingTrigger>();
+        parking.OnTriggerEnter(collider);
+        Assert.True(Shown("AccuracyPanel"));
+        Do("move 0 0 49.5");
+        parking.OnTriggerStay(collider);
+        Host.Wait(3.1f);
+        Assert.True(Shown("CompletePanel"));
     }
 
     [Fact]
