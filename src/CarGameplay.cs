@@ -49,7 +49,7 @@ public class CarGameplay : MonoBehaviour {
             rigidBody.angularDrag = 0.5f;
         }
         if(collider.gameObject.tag == "Container" ) {
-            collider.gameObject.GetComponent<ContainerManager>().DoSomthing();
+            collider.gameObject.GetComponent<ContainerManager>().StartPendulums();
         }
 
         if (collider.gameObject.tag == "MovingRoad")

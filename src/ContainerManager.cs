@@ -5,7 +5,7 @@ public class ContainerManager : MonoBehaviour
 {
     public List<Component> components;
 
-    public void DoSomthing()
+    public void StartPendulums()
     {
         foreach(Pendulam component in components)
         {

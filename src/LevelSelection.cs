@@ -86,7 +86,7 @@ public class levelSelection
     public void LevelTextUpdate()
     {
         //change button state
-        CBC();
+        ChangeButtonContainer();
 
         // and last saved level and best time for the level data for the current car
         LevelUnlocked = PlayerPrefs.GetInt("LevelUnlocked" + currentButtonSet);
@@ -116,7 +116,7 @@ public class levelSelection
     /// <summary>
     /// change current level button holders to be updated 
     /// </summary>
-    public void CBC()
+    public void ChangeButtonContainer()
     {
         foreach (Transform child in LevelSelectionPanelContainer.transform)
         {

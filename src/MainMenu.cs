@@ -123,8 +123,8 @@ public class MainMenu : MonoBehaviour {
                 vehicleSelect.TargetPosition.transform.GetChild(vehicleSelect.currentPlayer).transform.position,
                 vehicleSelect.CameraMoveSpeed);
 
-            float t = Vector3.Distance(vehicleSelect.CameraTarget.transform.position, vehicleSelect.TargetPosition.transform.GetChild(vehicleSelect.currentPlayer).transform.position);
-            if (t < 0.1f)
+            float distance = Vector3.Distance(vehicleSelect.CameraTarget.transform.position, vehicleSelect.TargetPosition.transform.GetChild(vehicleSelect.currentPlayer).transform.position);
+            if (distance < 0.1f)
             {
                 vehicleSelect.moveTarget = false;
             }

@@ -44,10 +44,10 @@ public class ParkingTrigger : MonoBehaviour
     void FixedUpdate()
     {
     }
-    public void OnTriggerEnter(Collider ParkingArea)
+    public void OnTriggerEnter(Collider other)
     {
-        if(ParkingArea.transform.root.gameObject.tag == "Player"){
-            PlayerCar = ParkingArea.transform.root.gameObject;
+        if(other.transform.root.gameObject.tag == "Player"){
+            PlayerCar = other.transform.root.gameObject;
             Vector3 offset = PlayerCar.transform.position - transform.position;
             float distance = offset.magnitude;
             minDistance = distance;
@@ -95,9 +95,9 @@ public class ParkingTrigger : MonoBehaviour
         Debug.Log(percentage);
         return percentage;
     }
-    public void OnTriggerExit(Collider ParkingArea)
+    public void OnTriggerExit(Collider other)
     {
-        if(ParkingArea.transform.root.gameObject.tag == "Player")
+        if(other.transform.root.gameObject.tag == "Player")
         {
             IsinnerCollider = false;
             ParkingAcurate.manager.toggleVisible(false);

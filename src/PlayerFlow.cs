@@ -93,11 +93,11 @@ public class PlayerFlow : MonoBehaviour {
     /// Damage applies at most once per timeBetweenShots and only while lives remain. gameObj must
     /// be non-null unless the tag is Collision or Stopper, since its name is read.
     /// </summary>
-    public void PlayerCollision( string colliderName = "Star" , Vector3 collisionPostion = new Vector3() , GameObject gameObj = null) {
+    public void PlayerCollision( string colliderTag = "Star" , Vector3 collisionPostion = new Vector3() , GameObject gameObj = null) {
         if (Time.time >= timestamp && TotalLife > 0) {
-            if (colliderName == "Collision" || colliderName == "Stopper" || gameObj.name == "Box003") {
+            if (colliderTag == "Collision" || colliderTag == "Stopper" || gameObj.name == "Box003") {
 
-                if (colliderName == "Stopper") {
+                if (colliderTag == "Stopper") {
                     if (gameObj != null)
                         gameObj.GetComponent<Animator>().speed = 0;
                     // Zero here plus the decrement below leaves -1, which fails the level at once.
@@ -125,10 +125,10 @@ public class PlayerFlow : MonoBehaviour {
     /// <summary>
     /// Each tag is checked on its own. collider must be non-null for a Star.
     /// </summary>
-    public void onTrigger( string colliderName = "Star" ,Collider collider = null , bool triggerEnter = false ) {
+    public void onTrigger( string colliderTag = "Star" ,Collider collider = null , bool triggerEnter = false ) {
 
 
-        if (colliderName == "Star") {
+        if (colliderTag == "Star") {
 
             // Disabled first because Destroy waits until the end of the frame, so the star cannot
             // count twice.
@@ -141,12 +141,12 @@ public class PlayerFlow : MonoBehaviour {
             _gameplay.LevelComplete();
             }
         }
-        if (colliderName == "CrowdSound") {
+        if (colliderTag == "CrowdSound") {
             _soundManager._CrowdCheer(triggerEnter);
         }
 
         // Reaching THE END with lives left fails the level immediately.
-        if( colliderName == "THE END" && TotalLife > 0) {
+        if( colliderTag == "THE END" && TotalLife > 0) {
                 TotalLife = 0;
                 //**Check Failed Condition
                 if (TotalLife <= 0) {

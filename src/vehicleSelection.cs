@@ -97,7 +97,7 @@ public class vehicleSelection
     /// update the current player number.
     /// </summary>
     /// <param name="sequence"> current game mode number</param>
-    public void hideExtraVehicle(int sequence = 0)
+    public void selectFirstVehicle(int sequence = 0)
     {
         for (int i = 0; i < vehicleScene.Length; i++)
         {
@@ -189,13 +189,13 @@ public class vehicleSelection
     /// all the game objects are stored on the vehicle panel, all the lock icon and others.
     /// by default everything remains true withthe show model of image on vehicle selection model.
     /// </summary>
-    /// <param name="truefalse">true the game objects will be enabled false the game object will be dissable on vehicle selection</param>
-    private void disableAllBuyStuff(bool truefalse) {
+    /// <param name="enable">true the game objects will be enabled false the game object will be dissable on vehicle selection</param>
+    private void enableAllBuyStuff(bool enable) {
 
-        _vehicleSPD.lockIcon[0].enabled = truefalse;
-        _vehicleSPD.buy.interactable = truefalse;
-        _vehicleSPD.buy.gameObject.SetActive(truefalse);
-        _vehicleSPD.Cost.gameObject.transform.parent.gameObject.SetActive(truefalse);
+        _vehicleSPD.lockIcon[0].enabled = enable;
+        _vehicleSPD.buy.interactable = enable;
+        _vehicleSPD.buy.gameObject.SetActive(enable);
+        _vehicleSPD.Cost.gameObject.transform.parent.gameObject.SetActive(enable);
     }
 
     /// <summary>
@@ -203,7 +203,7 @@ public class vehicleSelection
     /// </summary>
     public void Activepack()
     {
-        disableAllBuyStuff(false);
+        enableAllBuyStuff(false);
         checkLockIcon();
     }
 
@@ -224,11 +224,11 @@ public class vehicleSelection
         //if current icon status is 1 then show the drive to the current player.
         if (iconOnOff[currentPlayer] == 1)
         {
-            disableAllBuyStuff(false);
+            enableAllBuyStuff(false);
         }
         else
         {
-            disableAllBuyStuff(true);
+            enableAllBuyStuff(true);
             _vehicleSPD.Cost.text = "COST : " + price[currentPlayer] + "";
         }
     }
