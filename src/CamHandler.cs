@@ -74,7 +74,7 @@ public class CamHandler : MonoBehaviour {
                 Cams[1].GetComponent<UnityStandardAssets.Cameras.AutoCam>().SetTarget(target);
                 Cams[1].GetComponent<UnityStandardAssets.Cameras.AutoCam>().enabled = true;
                 Cams[1].GetComponent<UnityStandardAssets.Cameras.ProtectCameraFromWallClip>().enabled = true;
-                Cams[1].gameObject.SetActive(true);
+                Cams[1].SetActive(true);
             break;
             case CameraType.CINEMATICCAMERA:
                 Cams[2].SetActive(true);

@@ -71,7 +71,7 @@ public class CarGameplay : MonoBehaviour {
         // showCrashPanel blocks repeats until something resets it. In testing mode the end screen
         // always shows. Otherwise, with maxRetry 2, the first two hits show it and the third fails
         // the level.
-        if (collider.gameObject.gameObject.tag == "THE END" && showCrashPanel == false )
+        if (collider.gameObject.tag == "THE END" && showCrashPanel == false )
         {
             showCrashPanel = true;
             if (testingMode == false)

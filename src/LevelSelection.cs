@@ -74,8 +74,6 @@ public class levelSelection
     /// </summary>
     public int currentButtonGroup;
 
-    //the number to find the saved level data assigning number for the level selection
-    private int tempNum;
     //the current saved level data
     private int LevelUnlocked;
 
@@ -90,7 +88,6 @@ public class levelSelection
 
         // and last saved level and best time for the level data for the current car
         LevelUnlocked = PlayerPrefs.GetInt("LevelUnlocked" + currentButtonSet);
-        tempNum = 0;
         for (int i = 0; i < targetLayout.transform.childCount; i++)
         {
             //change the holder name 
@@ -100,7 +97,7 @@ public class levelSelection
             //save the best time for the holders 
             targetLayout.transform.GetChild(i).transform.GetChild(2).GetComponent<Text>().text = "BEST TIME : " + PlayerPrefs.GetInt("LevelBestTime" + currentButtonSet + i);
             //find the level success state, lock and unlock status and update the button interactable status
-            if (LevelUnlocked >= tempNum)
+            if (LevelUnlocked >= i)
             {
                 targetLayout.transform.GetChild(i).transform.GetChild(3).GetComponent<Button>().interactable = true;
             }
@@ -108,7 +105,6 @@ public class levelSelection
             {
                 targetLayout.transform.GetChild(i).transform.GetChild(3).GetComponent<Button>().interactable = false;
             }
-            tempNum++;
         }
         updateLevelPanel();
     }

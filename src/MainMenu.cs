@@ -96,12 +96,12 @@ public class MainMenu : MonoBehaviour {
     {
         for (int i = 0; i < panels.Length; i++)
         {
-            if (panels[i].gameObject.GetComponent<CanvasGroup>().alpha != 0.0f)
+            if (panels[i].GetComponent<CanvasGroup>().alpha != 0.0f)
             {
-                panels[i].gameObject.GetComponent<Animator>().SetTrigger("alpha");
+                panels[i].GetComponent<Animator>().SetTrigger("alpha");
             }
-            panels[i].gameObject.GetComponent<CanvasGroup>().interactable = false;
-            panels[i].gameObject.GetComponent<CanvasGroup>().blocksRaycasts = false;
+            panels[i].GetComponent<CanvasGroup>().interactable = false;
+            panels[i].GetComponent<CanvasGroup>().blocksRaycasts = false;
         }
     }
 
@@ -208,8 +208,7 @@ public class MainMenu : MonoBehaviour {
         }
         levelSelect.LoadingSelectedLevel = true;
         string name = eventData.selectedObject.transform.parent.gameObject.name;
-        string[] s = name.Split(new char[] { '_' }
-        );
+        string[] s = name.Split('_');
         currentlevel = int.Parse(s[0]);
 
         PlayerPrefs.SetInt("CurrentLevel" + levelSelect.currentButtonSet, (currentlevel - 1));

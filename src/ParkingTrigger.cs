@@ -74,7 +74,7 @@ public class ParkingTrigger : MonoBehaviour
 
         playerSpeed = PlayerCar.GetComponent<Rigidbody>().velocity.magnitude;
 
-        if((int)playerSpeed < 1 && distanceScore*100f > 90f)
+        if(playerSpeed < 1 && distanceScore*100f > 90f)
         {
             parked = true;
 

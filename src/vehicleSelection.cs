@@ -114,7 +114,7 @@ public class vehicleSelection
     /// <returns></returns>
     public int getVehicleScene()
     {
-        int temp = 0,scene = 0;
+        int scene = 0;
         for (int i = 0; i < vehicleScene.Length; i++)
         {
             for (int j = 0; j < vehicleScene[i].GetLength(0); j++)
@@ -124,7 +124,6 @@ public class vehicleSelection
                     vehicleNumberForScene = vehicleNumberAsScene[i][j];
                     scene = i;
                 }
-                temp++;
             }
         }
         return scene;
